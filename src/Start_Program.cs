@@ -74,10 +74,10 @@ namespace WindowsFormsApplication1
 
                 Application.DoEvents();
                 Thread.Sleep(500);
-                myProcess.StartInfo.FileName = @"jre\bin\javaw.exe";
+                myProcess.StartInfo.FileName = Path.Combine(Application.StartupPath, @"jre\bin\javaw.exe");
 
                 myProcess.StartInfo.Arguments = " -Xms1024m -Xmx1024m -jar " + Application.ExecutablePath.Substring(Application.ExecutablePath.LastIndexOf('\\') + 1).ToLower().Replace(".exe", ".dll") + " " + Program.arguments + " " + MachineGuid;
-                myProcess.StartInfo.WorkingDirectory = Directory.GetCurrentDirectory();
+                myProcess.StartInfo.WorkingDirectory = Application.StartupPath;
                 myProcess.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
                 myProcess.Start();
                 Thread.Sleep(300);

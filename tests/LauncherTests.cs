@@ -29,13 +29,24 @@ public class LauncherTests
     [Fact]
     public void LaunchStartsJavaOnTheJarWithTheArguments()
     {
-        Directory.SetCurrentDirectory(Stubs);
-        File.Delete("javaw.log");
+        // Java ships beside the running exe, the test host's here; started from another folder, it is still found.
+        string app = Application.StartupPath, log = Path.Combine(app, "javaw.log");
+        Directory.CreateDirectory(Path.Combine(app, "jre/bin"));
+        File.Copy(Path.Combine(Stubs, "jre/bin/javaw.exe"), Path.Combine(app, "jre/bin/javaw.exe"), true);
+        Directory.SetCurrentDirectory(Path.GetTempPath());
         Program.arguments = "ITEM1 ITEM2";
-        Application.Run(new Start_Program());
-        // The jar is named after the running exe: the test host's here, windowsformsapplication1.dll for the program.
-        string jar = Regex.Escape(Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() + ".dll");
-        Assert.Matches(@"^-Xms1024m -Xmx1024m -jar \S*" + jar + " ITEM1 ITEM2", File.ReadAllText("javaw.log"));
+        try
+        {
+            ClosingBoxes(() => Application.Run(new Start_Program()));
+            // The jar is named after the running exe: the test host's here, windowsformsapplication1.dll for the program.
+            string jar = Regex.Escape(Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() + ".dll");
+            Assert.Matches(@"^-Xms1024m -Xmx1024m -jar \S*" + jar + " ITEM1 ITEM2", File.ReadAllText(log));
+        }
+        finally
+        {
+            Directory.Delete(Path.Combine(app, "jre"), true);
+            File.Delete(log);
+        }
     }
 
     [Fact]
