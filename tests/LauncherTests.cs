@@ -60,7 +60,6 @@ public class LauncherTests
     [Fact]
     public void LaunchWithoutJavaShowsTheErrorBoxAndEnds()
     {
-        Directory.SetCurrentDirectory(Path.GetTempPath());
         Assert.Equal("ERROR", ClosingBoxes(() => Application.Run(new Start_Program())));
     }
 }
