@@ -85,7 +85,7 @@ namespace WindowsFormsApplication1
 
 
             }
-            catch (Exception ex4)
+            catch (Exception)
             {
                 MessageBox.Show(null, "C'è stato un problema nell'esecuzione della applicazione contattare supporto tecnico support@licensing.example", "ERROR",
                                        MessageBoxButtons.OK,
